@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using QuizExam;
 using ResourceKeyLookup = StringTable.ResourceKeyLookup;
 
 namespace DrataTro

@@ -9,6 +9,8 @@ using System.Globalization;
 using SystemHelpLibrary;
 using SystemHelpLibrary.BLL;
 using JFTUtility;
+using QuizExam;
+using Common = QuizExam.Common;
 
 namespace DrataTro
 {
@@ -55,6 +57,7 @@ namespace DrataTro
             timer1.Tick += new EventHandler(delegate(object s, EventArgs args)
             {
                 Common.TestTimeleft--;
+                useTime++;
                 // Remaining seconds are shown as hh:mm:ss. For example, 3725 gives 01:02:05
                 // (3725/3600 = 1, 3725/60%60 = 2, 3725%60 = 5).
                 string time = string.Format("{0:D2}:{1:D2}:{2:D2}", Common.TestTimeleft / 60 / 60, Common.TestTimeleft / 60 % 60, Common.TestTimeleft % 60);
@@ -97,6 +100,7 @@ namespace DrataTro
             timer1.Tick += new EventHandler(delegate(object s, EventArgs args)
             {
                 Common.TestTimeleft--;
+                useTime++;
                 string time = string.Format("{0:D2}:{1:D2}:{2:D2}", Common.TestTimeleft / 60 / 60, Common.TestTimeleft / 60 % 60, Common.TestTimeleft % 60);
                 SetTime.OnTimeChange(time);
                 labTime.Text = time;
@@ -143,6 +147,10 @@ namespace DrataTro
             Common.isSubmit = false;
             Common.MainFrm = MainFrm;
             Common.Practice = true;
+            // The course database file is chosen by the course sign, for example course\ABC.db
+            // under the program folder. It must contain at least one CourseInfo row, or Rows[0]
+            // throws.
+            SqliteHelper.ConStr = AppDomain.CurrentDomain.BaseDirectory + "course\\" + Common.CurrentCourse.Sign + ".db";
             // The exam time is stored in minutes and kept here in seconds, for example 90 minutes
             // gives 5400.
             Common.TestTimeleft = new JFT_Exam().GetModelByNumber(Common.ExamNumber).Time * 60;
@@ -151,10 +159,6 @@ namespace DrataTro
             Common.TestAnswer = new List<TiMuInfo>();
             Common.Target = new List<int>();
 
-            // The course database file is chosen by the course sign, for example course\ABC.db
-            // under the program folder. It must contain at least one CourseInfo row, or Rows[0]
-            // throws.
-            SqliteHelper.ConStr = AppDomain.CurrentDomain.BaseDirectory + "course\\" + Common.CurrentCourse.Sign + ".db";
             DataTable temp = SqliteHelper.ExecuteDataSet("select * from CourseInfo");
             Common.CurrentCourse.Name = temp.Rows[0]["Name"].ToString();
             Common.CurrentCourse.Css = temp.Rows[0]["Css"].ToString();
@@ -213,11 +217,11 @@ namespace DrataTro
 
                         Common.TestAnswer.Add(new TiMuInfo()
                         {
-                            ResID = Common.ExamDt.Rows[i]["Resid"].ToString(),
-                            ProblemTypeId = Convert.ToInt32(Common.ExamDt.Rows[i]["ProblemTypeId"].ToString()),
-                            Answers = Common.ExamDt.Rows[i]["Problem_Answer"].ToString().Replace("<p>", "").Replace("</p>", "").Replace("<P>", "").Replace("</P>", "")
-                            , ParentID = Convert.ToInt32(Common.ExamDt.Rows[i]["ParentProblemNumber"].ToString())
-                            , Score = Convert.ToDouble(Common.ExamDt.Rows[i]["Score"])
+                            ResID = dtUp.Rows[j]["Resid"].ToString(),
+                            ProblemTypeId = Convert.ToInt32(dtUp.Rows[j]["ProblemTypeId"].ToString()),
+                            Answers = dtUp.Rows[j]["Problem_Answer"].ToString().Replace("<p>", "").Replace("</p>", "").Replace("<P>", "").Replace("</P>", "")
+                            , ParentID = Convert.ToInt32(dtUp.Rows[j]["ParentProblemNumber"].ToString())
+                            , Score = Convert.ToDouble(dtUp.Rows[j]["Score"])
                         });
                     }
                 }
@@ -271,8 +275,8 @@ namespace DrataTro
             Common.UserAnswer.Find(m => m.ResID == CurrentResid).time += useTime;
             Common.UserAnswer.Find(m => m.ResID == ResId).count++;
             // The control is recognised by its runtime type name. Anything not containing
-            // "XuanZeTi" is cast to QuestionPanel.
-            if (pFill.Controls[0].GetType().ToString().Contains("XuanZeTi"))
+            // "ChoiceQuestionControl" is cast to QuestionPanel.
+            if (pFill.Controls[0].GetType().ToString().Contains("ChoiceQuestionControl"))
             {
                 ChoiceQuestionControl x = (ChoiceQuestionControl)pFill.Controls[0];
                 x.SetHtml(html);

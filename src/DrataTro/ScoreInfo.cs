@@ -1,7 +1,5 @@
-using DrataTro.Forms.Datik;
-using DrataTro.HelpCommon;
+using QuizExam;
 using SystemHelpLibrary.Model;
-using SystemHelpLibrary.Tools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,6 +8,8 @@ using JFTUtility;
 using SystemHelpLibrary.BLL;
 using SystemHelpLibrary.Model;
 using SystemHelpLibrary;
+using DrataTro;
+using JFT_ProblemType = SystemHelpLibrary.Model.JFT_ProblemType;
 namespace QuizExam
 {
     /// <summary>

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using DrataTro;
+
+namespace QuizExam
+{
+    static class Program
+    {
+        /// <summary>
+        /// Starts a candidate's practice exam: the arguments are the exam number and the course
+        /// sign ("course" or "course|terminal"). The plain form stands for the launcher window that
+        /// opens the exam and shows again when it closes.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.Run(new KaoShiUI(args[0], args[1], false, "考生练考", new Form()));
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for JFTUtility's keyboard hook. The Windows hook can't exist here; this only keeps
+// whether the hook is set.
+namespace JFTUtility
+{
+    public class Hook
+    {
+        private static Hook instance;
+
+        public bool IsSet { get; private set; }
+
+        public static Hook Instance()
+        {
+            if (instance == null)
+            {
+                instance = new Hook();
+            }
+            return instance;
+        }
+
+        public void SetHook()
+        {
+            IsSet = true;
+        }
+
+        public void UnHook()
+        {
+            IsSet = false;
+        }
+    }
+}
