@@ -316,8 +316,8 @@ namespace QuizExam
             int i = 1;
             foreach (TiMuInfo tm in TiMuList)
             {
-                string body = @"    <div class=""clearheight"">{0}</div><div class=""clearheight"">{0}</div><div align=""center"" style=""padding-bottom:20px;"">
-        <a href=""{1}"" resid=""{2}"" current=""{3}"" hrefstr=""../Res/{2}/default.htm"">
+                string body = @"    <div class=""clearheight""></div><div align=""center"" style=""padding-bottom:20px;"">
+        <a name=""submitButton"" href=""{4}"" resid=""{5}"" current=""{0}"" hrefstr=""../Res/{5}/default.htm"">{0}. {1} {2}</span>{3}</a>
                 </div>";
 
                 // Every listed ResID needs a row in ExamDt; otherwise rows[0] throws.
@@ -333,7 +333,8 @@ namespace QuizExam
                                      // 标记
                                      tm.isTag ? script : "",
                                      // Url
-                    Url    + i + "/Exe/index.html?Time=0&O=2&C=" + tm.ResID + "&R=" + tm.ResID + "&S=1");
+                    Url    + i + "/Exe/index.html?Time=0&O=2&C=" + tm.ResID + "&R=" + tm.ResID + "&S=1",
+                                     tm.ResID);
                 // Swaps the server prefix for the local folder, so that link opens BaseDirectory +
                 // "study\\{Sign}\\1/Exe/index.html?..." instead.
                 html += body.Replace(Url, LocalDir);

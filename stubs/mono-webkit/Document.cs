@@ -111,7 +111,7 @@ namespace Mono.WebKit
             {
                 if (tag == "#text")
                 {
-                    return text;
+                    return System.Net.WebUtility.HtmlDecode(text);
                 }
                 StringBuilder inner = new StringBuilder();
                 foreach (Element child in children)

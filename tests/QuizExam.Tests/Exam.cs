@@ -22,19 +22,20 @@ namespace QuizExam.Tests
         public const string Sign = "TEST";
 
         // Categories 1, 2 and 4 hold questions; 3 holds only a group without sub-questions, so
-        // its list is empty. Group 410 takes its place through a match rule; rule 9 belongs to
-        // another exam and question 150 must stay out.
+        // its list is empty. Question 401 and group 410 come in through match rules, the group's
+        // sub-questions in its place; rule 9 belongs to another exam and question 150 stays out.
         const string Data = @"
 INSERT INTO CourseInfo (Name, Css) VALUES ('测试课程', '');
 INSERT INTO JFT_ProblemType (Id, Name, Sign) VALUES (1, '单选题', '1'), (2, '多选题', '2'), (3, '填空', '3'), (4, '附加题', '4');
 INSERT INTO JFT_Exam (Number, Time) VALUES ('0', 10);
-INSERT INTO JFT_Match (ExamNumber, ProblemTypeId, MatchExamNumber) VALUES ('0', 4, -1), ('0', 3, -1), ('9', 1, 5);
+INSERT INTO JFT_Match (ExamNumber, ProblemTypeId, MatchExamNumber) VALUES ('0', 4, 0), ('0', 4, -1), ('0', 3, -1), ('9', 1, 5);
 INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProblemTypeId, Title, ProblemName, Choice, CalssifyCode, Problem_Answer, Score, Reference, AnswerContent) VALUES
  (101, 1, 0, 1, 'T101', 'Q101', 'a|-b|-c', 'O', 'A', 2, '', ''),
  (102, 1, 0, 1, 'T102', 'Q102', 'a|-b|-c', 'O', 'B', 2, '', ''),
  (150, 1, 5, 1, 'T150', 'Q150', 'a|-b', 'O', 'A', 2, '', ''),
  (201, 2, 0, 2, 'T201', 'Q201', 'a|-b|-c', 'M', '<p>AC</p>', 3, '', ''),
  (310, 3, -1, 3, 'T310', 'Q310', '', 'G', '', 0, '', ''),
+ (401, 4, 0, 4, 'T401', 'Q401', 'p|-q', 'T', 'A', 5, '', ''),
  (410, 4, -1, 4, 'T410', 'G410', 'x|-y||-z', 'T', '', 0, '', ''),
  (411, 4, 410, 4, 'T411', 'Q411', '', 'T', 'B', 5, '', ''),
  (412, 4, 410, 4, 'T412', 'Q412', '', 'T', 'C', 5, '', '');";
@@ -50,6 +51,7 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
         /// </summary>
         public static void MakeCourse()
         {
+            PutAway();
             string path = (AppDomain.CurrentDomain.BaseDirectory + "course\\" + Sign + ".db").Replace('\\', Path.DirectorySeparatorChar);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.Delete(path);
@@ -57,13 +59,54 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
             SqliteHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")) + Data);
         }
 
-        public static KaoShiUI Start(string paras = "考生练考")
+        static List<KaoShiUI> windows = new List<KaoShiUI>();
+        static List<Timer> watchers = new List<Timer>();
+
+        /// <summary>
+        /// Stops what the tests before left running: exam windows with their countdowns, dialog
+        /// watchers, open forms.
+        /// </summary>
+        static void PutAway()
+        {
+            foreach (Timer timer in watchers)
+            {
+                timer.Stop();
+            }
+            foreach (KaoShiUI ui in windows)
+            {
+                ui.timer1.Stop();
+            }
+            foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+            {
+                form.Dispose();
+            }
+            watchers.Clear();
+            windows.Clear();
+        }
+
+        public static KaoShiUI Open(string examNumber, string sign, string paras)
+        {
+            KaoShiUI.useTime = 0;
+            KaoShiUI ui = new KaoShiUI(examNumber, sign, false, paras, new Form());
+            windows.Add(ui);
+            return ui;
+        }
+
+        /// <summary>
+        /// Opens the exam window on practice exam 0 as the program does.
+        /// </summary>
+        public static KaoShiUI Start(string paras = "考生练考", string sign = Sign)
         {
             MakeCourse();
-            KaoShiUI ui = new KaoShiUI("0", Sign, false, paras, new Form());
+            KaoShiUI ui = Open("0", sign, paras);
             ui.Show();
             Pump();
             return ui;
+        }
+
+        public static Control View(KaoShiUI ui)
+        {
+            return Get<Panel>(ui, "pFill").Controls[0];
         }
 
         public static void Pump()
@@ -88,11 +131,21 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
         /// <summary>
         /// Clicks a control as a user does, through the handlers wired to it.
         /// </summary>
-        public static void Click(object owner, string control)
+        public static void Click(Control owner, string control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(owner, control), new object[] { EventArgs.Empty });
+            FieldInfo field = owner.GetType().GetField(control, BindingFlags.Instance | BindingFlags.NonPublic);
+            Control target = field != null ? (Control)field.GetValue(owner) : owner.Controls.Find(control, true)[0];
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { EventArgs.Empty });
             Pump();
+            if (failure != null)
+            {
+                Exception thrown = failure;
+                failure = null;
+                throw new InvalidOperationException("A dialog step failed", thrown);
+            }
         }
+
+        static Exception failure;
 
         public static void Tick(KaoShiUI ui)
         {
@@ -120,8 +173,19 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
                     if (seen.Count < steps.Length && form.Modal && form.Visible && !seen.Contains(form))
                     {
                         seen.Add(form);
-                        Application.DoEvents();
-                        steps[seen.Count - 1](form);
+                        Action<Form> step = steps[seen.Count - 1];
+                        form.BeginInvoke(new MethodInvoker(delegate
+                        {
+                            try
+                            {
+                                step(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                                form.Dispose();
+                            }
+                        }));
                     }
                 }
                 if (seen.Count == steps.Length)
@@ -130,6 +194,7 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
                 }
             };
             timer.Start();
+            watchers.Add(timer);
             return seen;
         }
 
@@ -150,9 +215,25 @@ INSERT INTO JFT_Problem (Resid, ProblemTypeId, ParentProblemNumber, ParentProble
         /// <summary>
         /// The text that the browser control shows, from the markup written into it.
         /// </summary>
-        public static string Page(WebBrowser browser)
+        public static string Page(object owner)
         {
-            return browser.Document.Body.InnerText;
+            return Get<WebBrowser>(owner, "webBrowser1").Document.Body.InnerText;
+        }
+
+        /// <summary>
+        /// The texts of the innermost table cells in the browser control.
+        /// </summary>
+        public static List<string> Cells(object owner)
+        {
+            List<string> cells = new List<string>();
+            foreach (HtmlElement cell in Get<WebBrowser>(owner, "webBrowser1").Document.GetElementsByTagName("td"))
+            {
+                if (cell.GetElementsByTagName("td").Count == 0)
+                {
+                    cells.Add(cell.InnerText.Trim());
+                }
+            }
+            return cells;
         }
     }
 }

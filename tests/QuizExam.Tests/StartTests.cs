@@ -17,10 +17,11 @@ namespace QuizExam.Tests
             timer.Tick += delegate
             {
                 timer.Stop();
-                KaoShiUI ui = (KaoShiUI)Application.OpenForms[0];
+                KaoShiUI ui = (KaoShiUI)Application.OpenForms[Application.OpenForms.Count - 1];
+                ui.timer1.Stop();
                 course = Exam.Get<Label>(ui, "labCourse").Text;
                 number = Exam.Get<Label>(ui, "labTotalNum").Text;
-                page = Exam.Page(Exam.Get<WebBrowser>(Exam.Get<Panel>(ui, "pFill").Controls[0], "webBrowser1"));
+                page = Exam.Page(Exam.View(ui));
                 ui.Close();
             };
             timer.Start();
@@ -28,7 +29,7 @@ namespace QuizExam.Tests
             Common.MainFrm.Close();
 
             Assert.Equal("测试课程", course);
-            Assert.Equal("第1题，已完成3题", number);
+            Assert.Equal("第1题，已完成4题", number);
             Assert.Contains("Q101", page);
         }
     }
