@@ -8,29 +8,32 @@ namespace QuizExam.Tests
     public class StartTests
     {
         [Fact]
-        public void ProgramStartShowsCourseAndFirstQuestion()
+        public void ProgramStartShowsTheFirstQuestionAndTheRecordsAfterHandIn()
         {
             Exam.MakeCourse();
             string course = null, number = null, page = null;
+            Form records = null;
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
                 timer.Stop();
-                KaoShiUI ui = (KaoShiUI)Application.OpenForms[Application.OpenForms.Count - 1];
+                KaoShiUI ui = (KaoShiUI)Application.OpenForms[1];
                 ui.timer1.Stop();
                 course = Exam.Get<Label>(ui, "labCourse").Text;
                 number = Exam.Get<Label>(ui, "labTotalNum").Text;
                 page = Exam.Page(Exam.View(ui));
-                ui.Close();
+                Exam.OnDialogs(box => Exam.Answer(box, DialogResult.Yes), shownRecords => { records = shownRecords; records.Close(); });
+                Exam.Click(ui, "btnSubmit");
+                Common.MainFrm.Close();
             };
             timer.Start();
             typeof(KaoShiUI).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "0", Exam.Sign } });
-            Common.MainFrm.Close();
 
             Assert.Equal("测试课程", course);
             Assert.Equal("第1题，已完成4题", number);
             Assert.Contains("Q101", page);
+            Assert.IsType<ExamResultInfo>(records);
         }
     }
 }
