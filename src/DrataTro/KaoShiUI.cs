@@ -800,6 +800,9 @@ namespace DrataTro
             this.pTop.Name = "pTop";
             this.pTop.Size = new System.Drawing.Size(1025, 65);
             this.pTop.TabIndex = 0;
+            this.pTop.MouseDown += new System.Windows.Forms.MouseEventHandler(this.BaseForm_MouseDown);
+            this.pTop.MouseMove += new System.Windows.Forms.MouseEventHandler(this.BaseForm_MouseMove);
+            this.pTop.MouseUp += new System.Windows.Forms.MouseEventHandler(this.BaseForm_MouseUp);
             // 
             // picClose
             // 

@@ -29,7 +29,7 @@ namespace QuizExam
 
         #region 支持窗体拖动
 
-        private void BaseForm_MouseDown(object sender, MouseEventArgs e)
+        protected void BaseForm_MouseDown(object sender, MouseEventArgs e)
         {
             // A drag starts only when the press is within the top 140 pixels of the client area.
             if (e.Y > 140)
@@ -45,7 +45,7 @@ namespace QuizExam
                 leftFlag = true;                  //标签为左键变量为真 
             }
         }
-        private void BaseForm_MouseMove(object sender, MouseEventArgs e)
+        protected void BaseForm_MouseMove(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -54,7 +54,7 @@ namespace QuizExam
                 Location = mouseSet;
             }
         }
-        private void BaseForm_MouseUp(object sender, MouseEventArgs e)
+        protected void BaseForm_MouseUp(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {

@@ -11,16 +11,12 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public Model.JFT_Exam GetModelByNumber(string examNumber)
         {
-            DataTable dt = SqliteHelper.ExecuteDataSet("select Number, Time from JFT_Exam where Number = @p0", examNumber);
+            DataTable dt = SqliteHelper.ExecuteDataSet("select Time from JFT_Exam where Number = @p0", examNumber);
             if (dt.Rows.Count == 0)
             {
                 return null;
             }
-            return new Model.JFT_Exam
-            {
-                Number = dt.Rows[0]["Number"].ToString(),
-                Time = Convert.ToInt32(dt.Rows[0]["Time"])
-            };
+            return new Model.JFT_Exam { Time = Convert.ToInt32(dt.Rows[0]["Time"]) };
         }
     }
 

@@ -15,7 +15,6 @@ namespace SystemHelpLibrary.Model
     /// </summary>
     public class JFT_Exam
     {
-        public string Number { get; set; }
         public int Time { get; set; }
     }
 

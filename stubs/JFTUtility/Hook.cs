@@ -6,7 +6,7 @@ namespace JFTUtility
     {
         private static Hook instance;
 
-        public bool IsSet { get; private set; }
+        private bool isSet;
 
         public static Hook Instance()
         {
@@ -19,12 +19,12 @@ namespace JFTUtility
 
         public void SetHook()
         {
-            IsSet = true;
+            isSet = true;
         }
 
         public void UnHook()
         {
-            IsSet = false;
+            isSet = false;
         }
     }
 }

@@ -148,11 +148,12 @@ namespace QuizExam.Tests
         public void DraggingTheTopStripMovesTheWindow()
         {
             KaoShiUI ui = Exam.Start();
+            Panel strip = Exam.Get<Panel>(ui, "pTop");
             Cursor.Position = new Point(500, 300);
             Exam.Pump();
-            Mouse(ui, "OnMouseDown", 30, 10);
-            Mouse(ui, "OnMouseMove", 30, 10);
-            Mouse(ui, "OnMouseUp", 30, 10);
+            Mouse(strip, "OnMouseDown", 30, 10);
+            Mouse(strip, "OnMouseMove", 30, 10);
+            Mouse(strip, "OnMouseUp", 30, 10);
             Point moved = Control.MousePosition;
             moved.Offset(-30, -10);
             Assert.Equal(moved, ui.Location);
@@ -163,9 +164,9 @@ namespace QuizExam.Tests
             Assert.Equal(new Point(5, 5), ui.Location);
         }
 
-        static void Mouse(Form form, string handler, int x, int y)
+        static void Mouse(Control control, string handler, int x, int y)
         {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
     }
 }
