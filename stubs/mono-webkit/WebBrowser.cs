@@ -138,7 +138,7 @@ namespace Mono.WebKit
                 {
                     Flush(false);
                     Button button = new Button();
-                    button.Text = node.tag == "a" ? Collapse(node.InnerText) : node.GetAttribute("value");
+                    button.Text = node.tag == "a" ? Regex.Replace(node.InnerText, @"\s+", " ") : node.GetAttribute("value");
                     button.AutoSize = true;
                     button.FlatStyle = FlatStyle.Flat;
                     button.ForeColor = Color.Blue;
