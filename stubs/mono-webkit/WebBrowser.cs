@@ -65,6 +65,7 @@ namespace Mono.WebKit
         public void Go(string url, LoadFlags flags)
         {
             document = new Document(this, string.IsNullOrEmpty(url) ? "about:blank" : url);
+            Show();
             Loaded();
         }
 
@@ -91,7 +92,6 @@ namespace Mono.WebKit
         /// </summary>
         private void Loaded()
         {
-            Show();
             DocumentReady.SetValue(host, true);
             if (finishPending)
             {
