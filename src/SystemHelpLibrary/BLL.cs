@@ -71,11 +71,12 @@ namespace SystemHelpLibrary.BLL
         }
 
         /// <summary>
-        /// A group's sub-questions: the rows whose ParentProblemNumber is the group's Resid.
+        /// A group: its own row first, then its sub-questions (the rows whose ParentProblemNumber
+        /// is the group's Resid) in ID order.
         /// </summary>
         public DataTable GetProblemByUpId(string resid)
         {
-            return SqliteHelper.ExecuteDataSet("select * from JFT_Problem where ParentProblemNumber = @p0 order by ID", Convert.ToInt64(resid));
+            return SqliteHelper.ExecuteDataSet("select * from JFT_Problem where Resid = @p0 or ParentProblemNumber = @p0 order by ParentProblemNumber = @p0, ID", Convert.ToInt64(resid));
         }
 
         public DataTable GetProblemById(string resid)

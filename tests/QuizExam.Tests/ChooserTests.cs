@@ -34,7 +34,7 @@ namespace QuizExam.Tests
             Assert.Contains("2. T102 已", page);
             Assert.Equal(0, ui.problemPos);
             Assert.Equal("102", KaoShiUI.CurrentResid);
-            Assert.Equal("第2题，已完成4题", Exam.Get<Label>(ui, "labTotalNum").Text);
+            Assert.Equal("第2题，已完成6题", Exam.Get<Label>(ui, "labTotalNum").Text);
             Assert.Contains("Q102", Exam.Page(Exam.View(ui)));
         }
 

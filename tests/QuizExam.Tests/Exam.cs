@@ -21,9 +21,9 @@ namespace QuizExam.Tests
     {
         public const string Sign = "TEST";
 
-        // Categories 1, 2 and 4 hold questions; 3 holds only a group without sub-questions, so
-        // its list is empty. Question 401 and group 410 come in through match rules, the group's
-        // sub-questions in its place; rule 9 belongs to another exam and question 150 stays out.
+        // Categories 1, 2 and 4 hold questions; 3 holds only a group without sub-questions.
+        // Question 401 and group 410 come in through match rules, the group's sub-questions after
+        // it; rule 9 belongs to another exam and question 150 stays out.
         const string Data = @"
 INSERT INTO CourseInfo (Name, Css) VALUES ('测试课程', '');
 INSERT INTO JFT_ProblemType (Id, Name, Sign) VALUES (1, '单选题', '1'), (2, '多选题', '2'), (3, '填空', '3'), (4, '附加题', '4');

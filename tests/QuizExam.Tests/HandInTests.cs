@@ -31,12 +31,14 @@ namespace QuizExam.Tests
         }
 
         [Fact]
-        public void ScoreTableCountsEachCategoryAndTheTotal()
+        public void ScoreTableCountsEachCategoryAGroupOnceAndTheTotal()
         {
             KaoShiUI ui = Exam.Start();
             Common.UserAnswer.Find(t => t.ResID == "101").Answers = "A";
             Common.UserAnswer.Find(t => t.ResID == "201").Answers = "A<br>C";
             Common.UserAnswer.Find(t => t.ResID == "401").Answers = "B";
+            Common.UserAnswer.Find(t => t.ResID == "411").Answers = "B";
+            Common.UserAnswer.Find(t => t.ResID == "412").Answers = "A";
             Common.TestAnswer.Find(t => t.ResID == "102").Answers = "";
             List<string> cells = null;
             Exam.OnDialogs(box => Exam.Answer(box, DialogResult.No), score => { cells = Exam.Cells(score); score.Close(); });
@@ -46,9 +48,9 @@ namespace QuizExam.Tests
             {
                 "单选题", "2", "4", "2",
                 "多选题", "1", "3", "3",
-                "填空", "0", "0", "0",
-                "附加题", "1", "5", "0",
-                "合  计", "4", "12", "5"
+                "填空", "1", "0", "0",
+                "附加题", "2", "15", "5",
+                "合  计", "6", "22", "10"
             }, cells.ConvertAll(c => c.Replace('\u00a0', ' ')));
         }
 
@@ -66,10 +68,10 @@ namespace QuizExam.Tests
             Exam.Click(ui, "btnSubmit");
 
             Assert.False(ui.Visible);
-            Assert.Equal(6 * 7, cells.Count);
+            Assert.Equal(8 * 7, cells.Count);
             Assert.Equal(new[] { "1", "A", "A", "对", "2", "2", "1" }, cells.GetRange(0, 7));
             Assert.Equal(new[] { "2", "C", "B", "错", "2", "0", "1" }, cells.GetRange(7, 7));
-            Assert.Equal(new[] { "6", "", "C", "错", "5", "0", "0" }, cells.GetRange(35, 7));
+            Assert.Equal(new[] { "8", "", "C", "错", "5", "0", "0" }, cells.GetRange(49, 7));
         }
     }
 }

@@ -28,8 +28,8 @@ namespace QuizExam.Tests
                 Exam.Click(ui, "btnNext");
                 seen += ui.problemPos + ":" + KaoShiUI.CurrentResid + " ";
             }
-            Assert.Equal("0:102 1:201 2:201 3:401 ", seen);
-            Assert.Equal("第1题，已完成4题", Exam.Get<Label>(ui, "labTotalNum").Text);
+            Assert.Equal("0:102 1:201 2:310 3:401 ", seen);
+            Assert.Equal("第1题，已完成6题", Exam.Get<Label>(ui, "labTotalNum").Text);
             Assert.Contains("Q401", Exam.Page(Exam.View(ui)));
 
             seen = "";
@@ -38,7 +38,7 @@ namespace QuizExam.Tests
                 Exam.Click(ui, "btnBack");
                 seen += ui.problemPos + ":" + KaoShiUI.CurrentResid + " ";
             }
-            Assert.Equal("2:401 1:201 0:102 0:101 0:101 ", seen);
+            Assert.Equal("2:310 1:201 0:102 0:101 0:101 ", seen);
             Assert.False(Exam.Get<Label>(ui, "btnBack").Visible);
         }
 
@@ -46,7 +46,7 @@ namespace QuizExam.Tests
         public void NextOnTheLastQuestionOpensTheChooser()
         {
             KaoShiUI ui = Exam.Start();
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < 7; i++)
             {
                 Exam.Click(ui, "btnNext");
             }

@@ -13,8 +13,9 @@ namespace QuizExam.Tests
         {
             Exam.Start();
 
-            Assert.Equal(new[] { "101", "102", "201", "401", "411", "412" }, Common.UserAnswer.ConvertAll(t => t.ResID));
+            Assert.Equal(new[] { "101", "102", "201", "310", "401", "410", "411", "412" }, Common.UserAnswer.ConvertAll(t => t.ResID));
             Assert.Equal(new[] { 1, 2, 3, 4 }, Common.ProblemTypeS.ConvertAll(p => p.Id));
+            Assert.Equal(-1, Common.UserAnswer.Find(t => t.ResID == "410").ParentID);
             TiMuInfo sub = Common.UserAnswer.Find(t => t.ResID == "412");
             Assert.Equal(410, sub.ParentID);
             Assert.Equal(4, sub.ParentProblemTypeID);

@@ -31,7 +31,7 @@ namespace QuizExam.Tests
             typeof(KaoShiUI).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "0", Exam.Sign } });
 
             Assert.Equal("测试课程", course);
-            Assert.Equal("第1题，已完成4题", number);
+            Assert.Equal("第1题，已完成6题", number);
             Assert.Contains("Q101", page);
             Assert.IsType<ExamResultInfo>(records);
         }

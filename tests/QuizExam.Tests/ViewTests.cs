@@ -22,6 +22,10 @@ namespace QuizExam.Tests
             Exam.Click(ui, "btnNext");
             panel = (QuestionPanel)Exam.View(ui);
             Assert.Equal("ABC", Letters(panel));
+            Assert.Contains("G410", Exam.Page(panel));
+
+            Exam.Click(ui, "btnNext");
+            Assert.Equal("ABC", Letters(panel));
             string page = Exam.Page(panel);
             Assert.Contains("G410", page);
             Assert.Contains("Q411", page);
