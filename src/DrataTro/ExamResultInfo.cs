@@ -26,9 +26,10 @@ namespace DrataTro
 			{
 				TiMuInfo tiMuInfo = Common.UserAnswer[i];
 				TiMuInfo key = Common.TestAnswer.Find((TiMuInfo o) => o.ResID == tiMuInfo.ResID);
-				// Line breaks are ignored and an empty answer is never right, as in the score table.
-				bool right = tiMuInfo.Answers != "" && tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", "") == key.Answers.Replace("<br>", "").Replace("\r\n", "");
-				text += "<tr><td>" + (i + 1) + "</td><td>" + tiMuInfo.Answers + "</td><td>" + key.Answers + "</td><td>" + (right ? "对" : "错") + "</td><td>" + key.Score + "</td><td>" + tiMuInfo.time + "</td><td>" + tiMuInfo.count + "</td></tr>";
+				// Line breaks are ignored and an empty answer is never right, as in the score table; a
+				// question with no key is never right and shows no right answer or score.
+				bool right = key != null && tiMuInfo.Answers != "" && tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", "") == key.Answers.Replace("<br>", "").Replace("\r\n", "");
+				text += "<tr><td>" + (i + 1) + "</td><td>" + tiMuInfo.Answers + "</td><td>" + (key != null ? key.Answers : "") + "</td><td>" + (right ? "对" : "错") + "</td><td>" + (key != null ? key.Score.ToString() : "") + "</td><td>" + tiMuInfo.time + "</td><td>" + tiMuInfo.count + "</td></tr>";
 			}
 			text += "</table></body></html>";
 			this.webBrowser1.Document.Write(text);

@@ -169,9 +169,10 @@ namespace DrataTro
         {
             timer1.Start();
              // In practice mode the form closes at once unless the caller passed "考生练考" as Paras.
-             // The timer has already started, and the rest of loading is skipped.
+             // The timer, already started, is stopped again, and the rest of loading is skipped.
              if (Paras != "考生练考" && Common.Practice == true)
              {
+                 timer1.Enabled = false;
                  this.isCloseFrm = StateOfFormClose.Exit;
                  this.Close();
                  return;

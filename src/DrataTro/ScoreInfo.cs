@@ -31,7 +31,8 @@ namespace DrataTro
 		}
 
 		/// <summary>
-		/// Cells are written in this order: name, question count, possible points, points earned.
+		/// Cells are written in this order: name, question count, count answered right, possible
+		/// points, points earned.
 		/// </summary>
 		private string CreateTable(DeFenInfo model)
 		{
@@ -39,6 +40,7 @@ namespace DrataTro
 			result = "<tr>";
 			result = result + "<td class='table_left'>&nbsp;" + model.ProblemName + "</td>";
 			result = result + "<td  class='table_tr_name'>" + model.num + "</td>";
+			result = result + "<td  class='table_tr_name'>" + model.dadui + "</td>";
 			result = result + "<td  class='table_tr_name'>" + model.zongfen + "</td>";
 			result = result + "<td  class='table_tr_name'>" + model.fenshu + "</td>";
 			result += "</tr>";
@@ -54,6 +56,7 @@ namespace DrataTro
 			string text = "";
 			DeFenInfo deFenInfo = null;
 			int num = 0;
+			int right = 0;
 			double num2 = 0.0;
 			double num3 = 0.0;
 			using (List<JFT_ProblemType>.Enumerator enumerator = Common.ProblemTypeS.GetEnumerator())
@@ -76,9 +79,10 @@ namespace DrataTro
 							TiMuInfo tiMuInfo = Common.TestAnswer.Find((TiMuInfo O) => O.ResID == resid);
 							// Line breaks, as "<br>" or "\r\n", are removed from both sides before
 							// comparing, and an empty answer never earns points.
-							if (_timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", ""))
+							if (tiMuInfo != null && _timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", ""))
 							{
 								deFenInfo.fenshu += tiMuInfo.Score;
+								deFenInfo.dadui++;
 							}
 							if (tiMuInfo != null)
 							{
@@ -87,16 +91,26 @@ namespace DrataTro
 						}
 						else
 						{
+							// The question counts as answered right when every part is.
+							int partsRight = 0;
 							for (int j = 0; j < list.Count; j++)
 							{
 								string resid2 = list[j].ResID;
 								TiMuInfo tiMuInfo2 = Common.TestAnswer.Find((TiMuInfo o) => o.ResID == resid2);
 								TiMuInfo tiMuInfo3 = Common.UserAnswer.Find((TiMuInfo o) => o.ResID == resid2);
-								if (tiMuInfo3.Answers != "" && tiMuInfo3.Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo2.Answers.Replace("<br>", "").Replace("\r\n", ""))
+								if (tiMuInfo2 != null && tiMuInfo3.Answers != "" && tiMuInfo3.Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo2.Answers.Replace("<br>", "").Replace("\r\n", ""))
 								{
 									deFenInfo.fenshu += tiMuInfo2.Score;
+									partsRight++;
 								}
-								deFenInfo.zongfen += tiMuInfo2.Score;
+								if (tiMuInfo2 != null)
+								{
+									deFenInfo.zongfen += tiMuInfo2.Score;
+								}
+							}
+							if (partsRight == list.Count)
+							{
+								deFenInfo.dadui++;
 							}
 						}
 						// A multi-part question counts once. With three parts worth 2 points each,
@@ -106,12 +120,14 @@ namespace DrataTro
 					deFenInfo.ProblemName = p.Name;
 					text += this.CreateTable(deFenInfo);
 					num += deFenInfo.num;
+					right += deFenInfo.dadui;
 					num2 += deFenInfo.zongfen;
 					num3 += deFenInfo.fenshu;
 				}
 			}
 			deFenInfo = new DeFenInfo();
 			deFenInfo.num = num;
+			deFenInfo.dadui = right;
 			deFenInfo.zongfen = num2;
 			deFenInfo.fenshu = num3;
 			deFenInfo.ProblemName = "合&nbsp;&nbsp;计";

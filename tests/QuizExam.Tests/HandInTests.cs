@@ -40,17 +40,19 @@ namespace QuizExam.Tests
             Common.UserAnswer.Find(t => t.ResID == "411").Answers = "B";
             Common.UserAnswer.Find(t => t.ResID == "412").Answers = "A";
             Common.TestAnswer.Find(t => t.ResID == "102").Answers = "";
+            Common.UserAnswer.Find(t => t.ResID == "310").Answers = "A";
+            Common.TestAnswer.RemoveAll(t => t.ResID == "310");
             List<string> cells = null;
             Exam.OnDialogs(box => Exam.Answer(box, DialogResult.No), score => { cells = Exam.Cells(score); score.Close(); });
             Exam.Click(ui, "btnSubmit");
 
             Assert.Equal(new[]
             {
-                "单选题", "2", "4", "2",
-                "多选题", "1", "3", "3",
-                "填空", "1", "0", "0",
-                "附加题", "2", "15", "5",
-                "合  计", "6", "22", "10"
+                "单选题", "2", "1", "4", "2",
+                "多选题", "1", "1", "3", "3",
+                "填空", "1", "0", "0", "0",
+                "附加题", "2", "0", "15", "5",
+                "合  计", "6", "2", "22", "10"
             }, cells.ConvertAll(c => c.Replace('\u00a0', ' ')));
         }
 
@@ -63,6 +65,8 @@ namespace QuizExam.Tests
             Exam.Tick(ui);
             Exam.Click(ui, "btnNext");
             Common.UserAnswer[1].Answers = "C";
+            Common.UserAnswer[3].Answers = "A";
+            Common.TestAnswer.RemoveAll(t => t.ResID == "310");
             List<string> cells = null;
             Exam.OnDialogs(box => Exam.Answer(box, DialogResult.Yes), records => { cells = Exam.Cells(records); records.Close(); });
             Exam.Click(ui, "btnSubmit");
@@ -71,6 +75,7 @@ namespace QuizExam.Tests
             Assert.Equal(8 * 7, cells.Count);
             Assert.Equal(new[] { "1", "A", "A", "对", "2", "2", "1" }, cells.GetRange(0, 7));
             Assert.Equal(new[] { "2", "C", "B", "错", "2", "0", "1" }, cells.GetRange(7, 7));
+            Assert.Equal(new[] { "4", "A", "", "错", "", "0", "0" }, cells.GetRange(21, 7));
             Assert.Equal(new[] { "8", "", "C", "错", "5", "0", "0" }, cells.GetRange(49, 7));
         }
     }

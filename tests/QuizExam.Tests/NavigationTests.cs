@@ -14,6 +14,7 @@ namespace QuizExam.Tests
             KaoShiUI ui = Exam.Start("考生考试");
 
             Assert.False(ui.Visible);
+            Assert.False(ui.timer1.Enabled);
             Assert.True(Common.MainFrm.Visible);
             Common.MainFrm.Close();
         }
