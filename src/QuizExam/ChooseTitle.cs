@@ -170,8 +170,8 @@ namespace QuizExam
             // 设置Html
             string directoryName = System.AppDomain.CurrentDomain.BaseDirectory + "study\\" + Common.CurrentCourse.Sign + "\\img";
             // Embedded only for flagged questions. It hands the local img folder to
-            // window.external.OpenImg.
-            string script = "<script>function openWin(url) {window.external.OpenImg(\"" + directoryName + "\")};</script>";
+            // window.external.OpenImg, with each backslash escaped for the script's string.
+            string script = "<script>function openWin(url) {window.external.OpenImg(\"" + directoryName.Replace("\\", "\\\\") + "\")};</script>";
 
             #region html页面标记
             // This string is never passed through string.Format, so its CSS braces stay literal.

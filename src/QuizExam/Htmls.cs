@@ -73,7 +73,7 @@ namespace QuizExam
                 }
                 if (dr["CalssifyCode"].ToString() == "M")
                 {
-                    html = html + string.Format("<dl>><dt class=\"ggcno\" " + (UserAnswer.Contains(this.SerChar[i].ToString()) ? "style=\"background-position:-172px -65px\"" : "") + "></dt><dd class=\"ggcside\"><span>{0}.</span> {2}</dd></dl>", this.SerChar[i], dr["ID"], choices[i]);
+                    html = html + string.Format("<dl><dt class=\"ggcno\" " + (UserAnswer.Contains(this.SerChar[i].ToString()) ? "style=\"background-position:-172px -65px\"" : "") + "></dt><dd class=\"ggcside\"><span>{0}.</span> {2}</dd></dl>", this.SerChar[i], dr["ID"], choices[i]);
                 }
                 if (dr["CalssifyCode"].ToString() == "G")
                 {

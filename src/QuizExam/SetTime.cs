@@ -49,9 +49,10 @@ namespace QuizExam
         /// </summary>
         public static void OnTimeChange(string text)
         {
-            if (setTimeHandler != null)
+            SetTimeEventHandler handler = setTimeHandler;
+            if (handler != null)
             {
-                setTimeHandler(text);
+                handler(text);
             }
         }
 
