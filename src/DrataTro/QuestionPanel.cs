@@ -58,10 +58,9 @@ namespace DrataTro
         public void SetSubButtons(string resId)
         {
             TiMuInfo tiMuInfo = Common.UserAnswer.Find(t => t.ResID == resId);
-            DataRow row = new SystemHelpLibrary.BLL.JFT_Problem().GetProblemById(resId).Rows[0];
+            DataRow row = new SystemHelpLibrary.BLL.JFT_Problem().GetProblemById(tiMuInfo.ParentID > 0 ? tiMuInfo.ParentID.ToString() : resId).Rows[0];
             if (tiMuInfo.ParentID > 0)
             {
-                row = new SystemHelpLibrary.BLL.JFT_Problem().GetProblemById(tiMuInfo.ParentID.ToString()).Rows[0];
                 this.SetHtml(this.htmlModel.GroupTitelChioce(row) + this.titleHtml);
             }
             string[] choices = row["Choice"].ToString().Split(new string[] { "|-" }, StringSplitOptions.RemoveEmptyEntries);
