@@ -22,43 +22,43 @@ namespace QuizExam
         /// <summary>
         /// 题型ID
         /// </summary>
-        int ai;
+        int problemTypeId;
 
         /// <summary>
         /// 题型ID属性
         /// </summary>
         public int ProblemTypeId
         {
-            get { return ai; }
-            set { ai = value; }
+            get { return problemTypeId; }
+            set { problemTypeId = value; }
         }
 
         /// <summary>
         /// 题ID
         /// </summary>
-        int aj;
+        int resid;
 
         /// <summary>
         /// 题ID属性
         /// </summary>
         public int Resid
         {
-            get { return aj; }
-            set { aj = value; }
+            get { return resid; }
+            set { resid = value; }
         }
 
         /// <summary>
         /// 当前题索引
         /// </summary>
-        int ak;
+        int current;
 
         /// <summary>
         /// 当前题索引属性
         /// </summary>
         public int Current
         {
-            get { return ak; }
-            set { ak = value; }
+            get { return current; }
+            set { current = value; }
         }
 
         /// <summary>
