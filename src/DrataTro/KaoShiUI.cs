@@ -653,19 +653,19 @@ namespace DrataTro
             switch (labelName)
             {
                 case "btnBack":
-                    btnBack.Image = (System.Drawing.Image)Properties.Resources.title_background_2;
+                    btnBack.Image = Properties.Resources.title_background_2;
                     break;
                 case "btnNext":
-                    btnNext.Image = (System.Drawing.Image)Properties.Resources.title_background_2;
+                    btnNext.Image = Properties.Resources.title_background_2;
                     break;
                 case "btnCanKao":
-                    btnCanKao.Image = (System.Drawing.Image)Properties.Resources.counter_background_2;
+                    btnCanKao.Image = Properties.Resources.counter_background_2;
                     break;
                 case "btnSubmit":
-                    btnSubmit.Image = (System.Drawing.Image)Properties.Resources.title_background_2;
+                    btnSubmit.Image = Properties.Resources.title_background_2;
                     break;
                 case "btnStudentInfo":
-                    btnStudentInfo.Image = (System.Drawing.Image)Properties.Resources.title_background_2;
+                    btnStudentInfo.Image = Properties.Resources.title_background_2;
                     break;
                 default:
                     break;
@@ -678,19 +678,19 @@ namespace DrataTro
             switch (labelName)
             {
                 case "btnBack":
-                    btnBack.Image = (System.Drawing.Image)Properties.Resources.title_background;
+                    btnBack.Image = Properties.Resources.title_background;
                     break;
                 case "btnNext":
-                    btnNext.Image = (System.Drawing.Image)Properties.Resources.title_background;
+                    btnNext.Image = Properties.Resources.title_background;
                     break;
                 case "btnCanKao":
-                    btnCanKao.Image = (System.Drawing.Image)Properties.Resources.counter_background;
+                    btnCanKao.Image = Properties.Resources.counter_background;
                     break;
                 case "btnSubmit":
-                    btnSubmit.Image = (System.Drawing.Image)Properties.Resources.title_background;
+                    btnSubmit.Image = Properties.Resources.title_background;
                     break;
                 case "btnStudentInfo":
-                    btnStudentInfo.Image = (System.Drawing.Image)Properties.Resources.title_background;
+                    btnStudentInfo.Image = Properties.Resources.title_background;
                     break;
                 default:
                     break;
