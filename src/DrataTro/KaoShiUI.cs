@@ -593,29 +593,29 @@ namespace DrataTro
         public void LabelShow()
         {
             // The buttons are laid out left to right, starting at 17 and stepping by 101 (17, 118,
-            // 219, ...). The variable named y holds the horizontal coordinate.
-            int y = 17;
-            int x = 4;
+            // 219, ...).
+            int left = 17;
+            int top = 4;
             int width = 101;
             btnBack.Visible = true;
-            btnBack.Location = new Point(y, x);
+            btnBack.Location = new Point(left, top);
 
             btnNext.Visible = true;
-            y += width;
-            btnNext.Location = new Point(y, x);
+            left += width;
+            btnNext.Location = new Point(left, top);
 
 
             btnChoose.Visible = true;
-            y += width;
-            btnChoose.Location = new Point(y, x);
+            left += width;
+            btnChoose.Location = new Point(left, top);
 
             btnCanKao.Visible = true;
-            y += width;
-            btnCanKao.Location = new Point(y, x);
+            left += width;
+            btnCanKao.Location = new Point(left, top);
 
             btnStudentInfo.Visible = true;
-            y += width;
-            btnStudentInfo.Location = new Point(y, x);
+            left += width;
+            btnStudentInfo.Location = new Point(left, top);
         }
         /// <summary>
         /// 开始考试时隐藏切换标签上下题
@@ -625,24 +625,24 @@ namespace DrataTro
             // With the back button hidden, the remaining buttons shift one slot left, so next
             // starts at 17.
             btnBack.Visible = false;
-            int y = 17;
-            int x = 4;
+            int left = 17;
+            int top = 4;
             int width = 101;
             btnNext.Visible = true;
-            btnNext.Location = new Point(y, x);
+            btnNext.Location = new Point(left, top);
 
 
             btnChoose.Visible = true;
-            y += width;
-            btnChoose.Location = new Point(y, x);
+            left += width;
+            btnChoose.Location = new Point(left, top);
 
             btnCanKao.Visible = true;
-            y += width;
-            btnCanKao.Location = new Point(y, x);
+            left += width;
+            btnCanKao.Location = new Point(left, top);
 
             btnStudentInfo.Visible = true;
-            y += width;
-            btnStudentInfo.Location = new Point(y, x);
+            left += width;
+            btnStudentInfo.Location = new Point(left, top);
         }
 
         private void btnBack_MouseDown(object sender, MouseEventArgs e)
