@@ -36,8 +36,7 @@ namespace DrataTro
 		/// </summary>
 		private string CreateTable(DeFenInfo model)
 		{
-			string result = null;
-			result = "<tr>";
+			string result = "<tr>";
 			result = result + "<td class='table_left'>&nbsp;" + model.ProblemName + "</td>";
 			result = result + "<td  class='table_tr_name'>" + model.num + "</td>";
 			result = result + "<td  class='table_tr_name'>" + model.dadui + "</td>";
@@ -59,71 +58,67 @@ namespace DrataTro
 			int right = 0;
 			double num2 = 0.0;
 			double num3 = 0.0;
-			using (List<JFT_ProblemType>.Enumerator enumerator = Common.ProblemTypeS.GetEnumerator())
+			foreach (JFT_ProblemType p in Common.ProblemTypeS)
 			{
-				while (enumerator.MoveNext())
+				deFenInfo = new DeFenInfo();
+				// Only top-level questions are taken here; multi-part questions are scored
+				// through their parts below.
+				List<TiMuInfo> _timu = Common.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == p.Id && !(o.ParentID > 0));
+				for (int i = 0; i <= _timu.Count - 1; i++)
 				{
-					JFT_ProblemType p = enumerator.Current;
-					deFenInfo = new DeFenInfo();
-					// Only top-level questions are taken here; multi-part questions are scored
-					// through their parts below.
-					List<TiMuInfo> _timu = Common.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == p.Id && !(o.ParentID > 0));
-					for (int i = 0; i <= _timu.Count - 1; i++)
+					string resid = _timu[i].ResID;
+					// A part belongs to this question when its ParentID, as a string, equals
+					// the question's ResID.
+					List<TiMuInfo> list = Common.UserAnswer.FindAll((TiMuInfo o) => o.ParentID.ToString() == resid);
+					if (list.Count == 0)
 					{
-						string resid = _timu[i].ResID;
-						// A part belongs to this question when its ParentID, as a string, equals
-						// the question's ResID.
-						List<TiMuInfo> list = Common.UserAnswer.FindAll((TiMuInfo o) => o.ParentID.ToString() == resid);
-						if (list.Count == 0)
+						TiMuInfo tiMuInfo = Common.TestAnswer.Find((TiMuInfo O) => O.ResID == resid);
+						// Line breaks, as "<br>" or "\r\n", are removed from both sides before
+						// comparing, and an empty answer never earns points.
+						if (tiMuInfo != null && _timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", ""))
 						{
-							TiMuInfo tiMuInfo = Common.TestAnswer.Find((TiMuInfo O) => O.ResID == resid);
-							// Line breaks, as "<br>" or "\r\n", are removed from both sides before
-							// comparing, and an empty answer never earns points.
-							if (tiMuInfo != null && _timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", ""))
-							{
-								deFenInfo.fenshu += tiMuInfo.Score;
-								deFenInfo.dadui++;
-							}
-							if (tiMuInfo != null)
-							{
-								deFenInfo.zongfen += tiMuInfo.Score;
-							}
+							deFenInfo.fenshu += tiMuInfo.Score;
+							deFenInfo.dadui++;
 						}
-						else
+						if (tiMuInfo != null)
 						{
-							// The question counts as answered right when every part is.
-							int partsRight = 0;
-							for (int j = 0; j < list.Count; j++)
-							{
-								string resid2 = list[j].ResID;
-								TiMuInfo tiMuInfo2 = Common.TestAnswer.Find((TiMuInfo o) => o.ResID == resid2);
-								TiMuInfo tiMuInfo3 = Common.UserAnswer.Find((TiMuInfo o) => o.ResID == resid2);
-								if (tiMuInfo2 != null && tiMuInfo3.Answers != "" && tiMuInfo3.Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo2.Answers.Replace("<br>", "").Replace("\r\n", ""))
-								{
-									deFenInfo.fenshu += tiMuInfo2.Score;
-									partsRight++;
-								}
-								if (tiMuInfo2 != null)
-								{
-									deFenInfo.zongfen += tiMuInfo2.Score;
-								}
-							}
-							if (partsRight == list.Count)
-							{
-								deFenInfo.dadui++;
-							}
+							deFenInfo.zongfen += tiMuInfo.Score;
 						}
-						// A multi-part question counts once. With three parts worth 2 points each,
-						// num grows by 1 and zongfen by 6.
-						deFenInfo.num++;
 					}
-					deFenInfo.ProblemName = p.Name;
-					text += this.CreateTable(deFenInfo);
-					num += deFenInfo.num;
-					right += deFenInfo.dadui;
-					num2 += deFenInfo.zongfen;
-					num3 += deFenInfo.fenshu;
+					else
+					{
+						// The question counts as answered right when every part is.
+						int partsRight = 0;
+						for (int j = 0; j < list.Count; j++)
+						{
+							string resid2 = list[j].ResID;
+							TiMuInfo tiMuInfo2 = Common.TestAnswer.Find((TiMuInfo o) => o.ResID == resid2);
+							TiMuInfo tiMuInfo3 = Common.UserAnswer.Find((TiMuInfo o) => o.ResID == resid2);
+							if (tiMuInfo2 != null && tiMuInfo3.Answers != "" && tiMuInfo3.Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo2.Answers.Replace("<br>", "").Replace("\r\n", ""))
+							{
+								deFenInfo.fenshu += tiMuInfo2.Score;
+								partsRight++;
+							}
+							if (tiMuInfo2 != null)
+							{
+								deFenInfo.zongfen += tiMuInfo2.Score;
+							}
+						}
+						if (partsRight == list.Count)
+						{
+							deFenInfo.dadui++;
+						}
+					}
+					// A multi-part question counts once. With three parts worth 2 points each,
+					// num grows by 1 and zongfen by 6.
+					deFenInfo.num++;
 				}
+				deFenInfo.ProblemName = p.Name;
+				text += this.CreateTable(deFenInfo);
+				num += deFenInfo.num;
+				right += deFenInfo.dadui;
+				num2 += deFenInfo.zongfen;
+				num3 += deFenInfo.fenshu;
 			}
 			deFenInfo = new DeFenInfo();
 			deFenInfo.num = num;
