@@ -54,57 +54,57 @@ namespace DrataTro
 		{
 			string text = "";
 			DeFenInfo deFenInfo = null;
-			int num = 0;
+			int count = 0;
 			int right = 0;
-			double num2 = 0.0;
-			double num3 = 0.0;
+			double possible = 0.0;
+			double earned = 0.0;
 			foreach (JFT_ProblemType p in Common.ProblemTypeS)
 			{
 				deFenInfo = new DeFenInfo();
 				// Only top-level questions are taken here; multi-part questions are scored
 				// through their parts below.
-				List<TiMuInfo> _timu = Common.UserAnswer.FindAll((TiMuInfo o) => o.ProblemTypeId == p.Id && !(o.ParentID > 0));
+				List<TiMuInfo> _timu = Common.UserAnswer.FindAll(o => o.ProblemTypeId == p.Id && !(o.ParentID > 0));
 				for (int i = 0; i <= _timu.Count - 1; i++)
 				{
 					string resid = _timu[i].ResID;
 					// A part belongs to this question when its ParentID, as a string, equals
 					// the question's ResID.
-					List<TiMuInfo> list = Common.UserAnswer.FindAll((TiMuInfo o) => o.ParentID.ToString() == resid);
-					if (list.Count == 0)
+					List<TiMuInfo> parts = Common.UserAnswer.FindAll(o => o.ParentID.ToString() == resid);
+					if (parts.Count == 0)
 					{
-						TiMuInfo tiMuInfo = Common.TestAnswer.Find((TiMuInfo O) => O.ResID == resid);
+						TiMuInfo key = Common.TestAnswer.Find(o => o.ResID == resid);
 						// Line breaks, as "<br>" or "\r\n", are removed from both sides before
 						// comparing, and an empty answer never earns points.
-						if (tiMuInfo != null && _timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo.Answers.Replace("<br>", "").Replace("\r\n", ""))
+						if (key != null && _timu[i].Answers != "" && _timu[i].Answers.Replace("<br>", "").Replace("\r\n", "") == key.Answers.Replace("<br>", "").Replace("\r\n", ""))
 						{
-							deFenInfo.fenshu += tiMuInfo.Score;
+							deFenInfo.fenshu += key.Score;
 							deFenInfo.dadui++;
 						}
-						if (tiMuInfo != null)
+						if (key != null)
 						{
-							deFenInfo.zongfen += tiMuInfo.Score;
+							deFenInfo.zongfen += key.Score;
 						}
 					}
 					else
 					{
 						// The question counts as answered right when every part is.
 						int partsRight = 0;
-						for (int j = 0; j < list.Count; j++)
+						for (int j = 0; j < parts.Count; j++)
 						{
-							string resid2 = list[j].ResID;
-							TiMuInfo tiMuInfo2 = Common.TestAnswer.Find((TiMuInfo o) => o.ResID == resid2);
-							TiMuInfo tiMuInfo3 = Common.UserAnswer.Find((TiMuInfo o) => o.ResID == resid2);
-							if (tiMuInfo2 != null && tiMuInfo3.Answers != "" && tiMuInfo3.Answers.Replace("<br>", "").Replace("\r\n", "") == tiMuInfo2.Answers.Replace("<br>", "").Replace("\r\n", ""))
+							string partResid = parts[j].ResID;
+							TiMuInfo partKey = Common.TestAnswer.Find(o => o.ResID == partResid);
+							TiMuInfo partAnswer = Common.UserAnswer.Find(o => o.ResID == partResid);
+							if (partKey != null && partAnswer.Answers != "" && partAnswer.Answers.Replace("<br>", "").Replace("\r\n", "") == partKey.Answers.Replace("<br>", "").Replace("\r\n", ""))
 							{
-								deFenInfo.fenshu += tiMuInfo2.Score;
+								deFenInfo.fenshu += partKey.Score;
 								partsRight++;
 							}
-							if (tiMuInfo2 != null)
+							if (partKey != null)
 							{
-								deFenInfo.zongfen += tiMuInfo2.Score;
+								deFenInfo.zongfen += partKey.Score;
 							}
 						}
-						if (partsRight == list.Count)
+						if (partsRight == parts.Count)
 						{
 							deFenInfo.dadui++;
 						}
@@ -115,16 +115,16 @@ namespace DrataTro
 				}
 				deFenInfo.ProblemName = p.Name;
 				text += this.CreateTable(deFenInfo);
-				num += deFenInfo.num;
+				count += deFenInfo.num;
 				right += deFenInfo.dadui;
-				num2 += deFenInfo.zongfen;
-				num3 += deFenInfo.fenshu;
+				possible += deFenInfo.zongfen;
+				earned += deFenInfo.fenshu;
 			}
 			deFenInfo = new DeFenInfo();
-			deFenInfo.num = num;
+			deFenInfo.num = count;
 			deFenInfo.dadui = right;
-			deFenInfo.zongfen = num2;
-			deFenInfo.fenshu = num3;
+			deFenInfo.zongfen = possible;
+			deFenInfo.fenshu = earned;
 			deFenInfo.ProblemName = "合&nbsp;&nbsp;计";
 			this.strTableEndRow = this.CreateTable(deFenInfo);
 			return text;
