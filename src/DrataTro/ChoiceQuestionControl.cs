@@ -78,8 +78,7 @@ namespace DrataTro
 			{
 				return;
 			}
-			HtmlElementCollection htmlElementCollection = this.webBrowser1.Document.GetElementsByTagName(ResourceKeyLookup.GetString(2724));
-			foreach (HtmlElement htmlElement in htmlElementCollection)
+			foreach (HtmlElement htmlElement in this.webBrowser1.Document.GetElementsByTagName(ResourceKeyLookup.GetString(2724)))
 			{
 				if (htmlElement.Name.Contains(ResourceKeyLookup.GetString(14532)))
 				{
@@ -138,9 +137,9 @@ namespace DrataTro
 			{
 				text = tiMuInfo.Answers + text;
 			}
-			char[] array = text.ToCharArray();
-			Array.Sort<char>(array);
-			tiMuInfo.Answers = new string(array);
+			char[] letters = text.ToCharArray();
+			Array.Sort(letters);
+			tiMuInfo.Answers = new string(letters);
 		}
 
 		private void ShowInfo()
