@@ -156,17 +156,17 @@ namespace DrataTro
 
 		private void AddRecorder(string ResId)
 		{
-			SystemHelpLibrary.BLL.JFT_Record jFT_Record = new SystemHelpLibrary.BLL.JFT_Record();
+			SystemHelpLibrary.BLL.JFT_Record records = new SystemHelpLibrary.BLL.JFT_Record();
 			// Prefers the stored row for this question and exam; the local list caches it so later
 			// clicks reuse the first copy read.
-			SystemHelpLibrary.Model.JFT_Record jFT_Record2 = jFT_Record.GetModelByIdAndExamNumber(ResId, Common.ExamNumber);
+			SystemHelpLibrary.Model.JFT_Record stored = records.GetModelByIdAndExamNumber(ResId, Common.ExamNumber);
 			SystemHelpLibrary.Model.JFT_Record search;
-			if (jFT_Record2 != null)
+			if (stored != null)
 			{
 				search = this.ListRecord.Find(r => r.ResId.ToString() == ResId);
 				if (search == null)
 				{
-					search = jFT_Record2;
+					search = stored;
 					this.ListRecord.Add(search);
 				}
 			}
@@ -191,7 +191,7 @@ namespace DrataTro
 			}
 			// The update works on a copy, so the cached entry in ListRecord keeps the values first
 			// read and each click counts from that base, not from the previous click's result.
-			SystemHelpLibrary.Model.JFT_Record jFT_Record3 = new SystemHelpLibrary.Model.JFT_Record
+			SystemHelpLibrary.Model.JFT_Record updated = new SystemHelpLibrary.Model.JFT_Record
 			{
 				ResId = search.ResId,
 				AddTime = search.AddTime,
@@ -200,37 +200,36 @@ namespace DrataTro
 				Wrongs = search.Wrongs,
 				ExamId = Common.ExamNumber
 			};
-			TiMuInfo tiMuInfo = Common.UserAnswer.Find(t => t.ResID == ResId);
-			TiMuInfo tiMuInfo2 = Common.TestAnswer.Find(t => t.ResID == ResId);
+			TiMuInfo answer = Common.UserAnswer.Find(t => t.ResID == ResId);
+			TiMuInfo key = Common.TestAnswer.Find(t => t.ResID == ResId);
 			// Answers are compared as exact strings, so case or letter order must match the key in
 			// Common.TestAnswer. Both lookups assume the question exists in both lists; a missing
 			// entry throws here.
-			if (tiMuInfo.Answers == tiMuInfo2.Answers)
+			if (answer.Answers == key.Answers)
 			{
-				jFT_Record3.Totals++;
-				jFT_Record3.IfRight = true;
+				updated.Totals++;
+				updated.IfRight = true;
 			}
 			else
 			{
-				jFT_Record3.Totals++;
-				jFT_Record3.IfRight = false;
-				jFT_Record3.Wrongs++;
+				updated.Totals++;
+				updated.IfRight = false;
+				updated.Wrongs++;
 			}
-			SystemHelpLibrary.BLL.JFT_Record jFT_Record4 = new SystemHelpLibrary.BLL.JFT_Record();
 			// Writes by ResId and exam number: an existing row is updated, otherwise a new one is
 			// inserted, so each question keeps one row per exam.
-			if (jFT_Record4.ExistsByResidAndExamId(ResId, Common.ExamNumber))
+			if (records.ExistsByResidAndExamId(ResId, Common.ExamNumber))
 			{
-				jFT_Record4.UpdateModel(jFT_Record3);
+				records.UpdateModel(updated);
 				return;
 			}
-			jFT_Record4.InsertModel(jFT_Record3);
+			records.InsertModel(updated);
 		}
 
 		private void AddMem(string ResId)
 		{
-			SystemHelpLibrary.BLL.JFT_Memory jFT_Memory = new SystemHelpLibrary.BLL.JFT_Memory();
-			SystemHelpLibrary.Model.JFT_Memory model = jFT_Memory.GetModel(ResId);
+			SystemHelpLibrary.BLL.JFT_Memory memories = new SystemHelpLibrary.BLL.JFT_Memory();
+			SystemHelpLibrary.Model.JFT_Memory model = memories.GetModel(ResId);
 			SystemHelpLibrary.Model.JFT_Memory search;
 			if (model != null)
 			{
@@ -257,26 +256,25 @@ namespace DrataTro
 			}
 			// Same copy pattern as AddRecorder: the cached entry is not changed, and each wrong
 			// click adds one to the step it started from.
-			SystemHelpLibrary.Model.JFT_Memory jFT_Memory2 = new SystemHelpLibrary.Model.JFT_Memory
+			SystemHelpLibrary.Model.JFT_Memory updated = new SystemHelpLibrary.Model.JFT_Memory
 			{
 				ResId = search.ResId,
 				AddTime = search.AddTime,
 				MemoryStep = search.MemoryStep
 			};
-			TiMuInfo tiMuInfo = Common.UserAnswer.Find(t => t.ResID == ResId);
-			TiMuInfo tiMuInfo2 = Common.TestAnswer.Find(t => t.ResID == ResId);
+			TiMuInfo answer = Common.UserAnswer.Find(t => t.ResID == ResId);
+			TiMuInfo key = Common.TestAnswer.Find(t => t.ResID == ResId);
 			// Only a wrong answer is written; a right answer leaves the review step and its stored
 			// row untouched.
-			if (tiMuInfo.Answers != tiMuInfo2.Answers)
+			if (answer.Answers != key.Answers)
 			{
-				jFT_Memory2.MemoryStep++;
-				SystemHelpLibrary.BLL.JFT_Memory jFT_Memory3 = new SystemHelpLibrary.BLL.JFT_Memory();
-				if (jFT_Memory3.Exists(ResId))
+				updated.MemoryStep++;
+				if (memories.Exists(ResId))
 				{
-					jFT_Memory3.update(jFT_Memory2);
+					memories.update(updated);
 					return;
 				}
-				jFT_Memory3.Insert(jFT_Memory2);
+				memories.Insert(updated);
 			}
 		}
 
