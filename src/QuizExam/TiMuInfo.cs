@@ -7,11 +7,9 @@ namespace QuizExam
     {
         /// <summary>
         /// 答案字符串
+        /// It starts as "", so its Length can be read without a null check.
         /// </summary>
         public string Answers = "";
-        /// <summary>
-        /// Answers starts as "", so its Length can be read without a null check.
-        /// </summary>
         public double Score;
         public string ResID;
         public string kaodian;
