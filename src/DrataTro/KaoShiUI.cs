@@ -159,9 +159,9 @@ namespace DrataTro
             Common.TestAnswer = new List<TiMuInfo>();
             Common.Target = new List<int>();
 
-            DataTable temp = SqliteHelper.ExecuteDataSet("select * from CourseInfo");
-            Common.CurrentCourse.Name = temp.Rows[0]["Name"].ToString();
-            Common.CurrentCourse.Css = temp.Rows[0]["Css"].ToString();
+            DataTable courseInfo = SqliteHelper.ExecuteDataSet("select * from CourseInfo");
+            Common.CurrentCourse.Name = courseInfo.Rows[0]["Name"].ToString();
+            Common.CurrentCourse.Css = courseInfo.Rows[0]["Css"].ToString();
             labCourse.Text = Common.CurrentCourse.Name;
         }
 
